@@ -47,7 +47,7 @@ public static class Program {
 		gm.playerEnergy = 12;
 		//tower prefabs, stages 1 to 3
 		towerScript[] stages = new towerScript[3];
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < stages.Length; i++) {
 			towerScript stage = stages[i] = Make("tower" + (i + 1)).AddComponent<towerScript>();
 			stage.fireRate = 3 - i;
 			stage.damage = 2 << i;

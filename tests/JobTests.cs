@@ -19,7 +19,7 @@ public class JobTests {
 		Program.Build(false);
 		string[] expected = { "Click Play To Start", "Speed x1", "Speed x2", "Speed x4", "Paused" };
 		string[] screens = new[] { "", "play", "x2", "x4", "pause" }.Select(Program.Step).ToArray();
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < expected.Length; i++)
 			Assert.EndsWith($"message {expected[i]} | pause | play | x2 | x4 | time {"01240"[i]}", screens[i]);
 	}
 
