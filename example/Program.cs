@@ -1,4 +1,4 @@
-// The start: builds the scene the editor would hold, then runs one frame per typed line and prints the screen.
+// Builds the scene the editor would hold, then runs one frame per typed line and prints the screen.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only the members the scripts and the start call,
+// Stand-in for the Unity engine: only the members the scripts and example/ call,
 // and the engine's part of running scripts (Awake, Start, Update, input, active objects). It draws nothing.
 using System.Collections;
 using System.Collections.Generic;

@@ -2,8 +2,8 @@ using System.Linq;
 using Xunit;
 
 //The stand-in's state is static: the tests stay in one class
-public class JobTests {
-	//The start's screens for these lines, less the HUD and speed panel
+public class ScriptTests {
+	//The example's screens for these lines, less the HUD and speed panel
 	static string[] Run (params string[] lines) {
 		return new[] { "" }.Concat(lines).Select(Program.Step).Select(s => s.Split(" | ")[1] + s.Substring(s.IndexOf(" | x4") + 5)).ToArray();
 	}
